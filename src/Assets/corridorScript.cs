@@ -17,7 +17,7 @@ public int generate = 0;
 			Instantiate(stars, new Vector3(-53, 0, 1120), transform.rotation);
         	Instantiate(stars, new Vector3(-26.5f, 0, 1120), transform.rotation);
 			Instantiate(stars, new Vector3(0, 0, 1120), transform.rotation);
-        	Instantiate(stars, new Vector3(25.5f, 0, 1120), transform.rotation);
+        	Instantiate(stars, new Vector3(26.5f, 0, 1120), transform.rotation);
 			Instantiate(stars, new Vector3(53, 0, 1120), transform.rotation);
         	Instantiate(stars, new Vector3(79.5f, 0, 1120), transform.rotation);
 			Instantiate(stars, new Vector3(106, 0, 1120), transform.rotation);
