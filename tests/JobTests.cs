@@ -61,9 +61,8 @@ public class JobTests {
 		spawner.stars = At(0, 0, false);
 		Play(2);
 		spawner.Start();
-		var stars = Scene.objects.Where(o => o.active).Select(o => o.transform.position).Skip(1);
-		Assert.Equal(Enumerable.Range(0, 21).Select(i => -265 + 26.5f * i), stars.Select(p => p.x).Order());
-		Assert.All(stars, p => Assert.Equal(1120, p.z));
+		var stars = Scene.objects.Skip(2).Select(o => (o.transform.position.x, o.transform.position.z));
+		Assert.Equal(Enumerable.Range(0, 21).Select(i => (-265 + 26.5f * i, 1120f)), stars.Order());
 	}
 
 	[Theory]
