@@ -57,8 +57,9 @@ public class Object {
 		g.destroyAt = Math.Min(g.destroyAt, Time.time + t);
 	}
 	public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-		var g = new GameObject(((GameObject)original).name);
-		g.components = ((GameObject)original).components.Select(c => { var k = (Component)c.MemberwiseClone(); k.gameObject = g; return k; }).ToList();
+		var o = (GameObject)original;
+		var g = new GameObject(o.name);
+		g.components = o.components.Select(c => { var k = (Component)c.MemberwiseClone(); k.gameObject = g; return k; }).ToList();
 		g.transform.position = position;
 		g.transform.rotation = rotation;
 		return g;
