@@ -60,7 +60,8 @@ for (int frame = 1; frame <= 300; frame++) {
 	if (frame == 50) Input.mousePosition = new Vector3(320, 240, 0);
 	if (frame > 50 && frame <= 120 && frame % 30 == 0) Input.buttonsDown.Add(0);
 	Scene.Frame();
+	if (frame % 25 > 0) continue;
 	var p = ship.transform.position;
 	var c = crosshair.transform.position;
-	if (frame % 25 == 0) Console.WriteLine($"frame {frame}: ship ({p.x:F1}, {p.y:F1}, {p.z:F1}) tilt {ship.transform.eulerAngles.z:F0}, hp {shipHealth.hitPoints}, enemy hp {(Scene.objects.Contains(enemy) ? enemyHealth.hitPoints : "gone")}, shots {Count("shot")}, bullets {Count("bullet")}, explosions {Count("explosion")}, stars {Count("star")}, crosshair ({c.x:F1}, {c.z:F1})");
+	Console.WriteLine($"frame {frame}: ship ({p.x:F1}, {p.y:F1}, {p.z:F1}) tilt {ship.transform.eulerAngles.z:F0}, hp {shipHealth.hitPoints}, enemy hp {(Scene.objects.Contains(enemy) ? enemyHealth.hitPoints : "gone")}, shots {Count("shot")}, bullets {Count("bullet")}, explosions {Count("explosion")}, stars {Count("star")}, crosshair ({c.x:F1}, {c.z:F1})");
 }

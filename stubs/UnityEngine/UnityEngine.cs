@@ -124,7 +124,7 @@ public class Transform : Component {
 	public void Translate(float x, float y, float z) { position += TransformDirection(new Vector3(x, y, z)); }
 	public void LookAt(Vector3 target) {
 		var d = target - position;
-		eulerAngles = new Vector3((float)(Math.Atan2(-d.y, Math.Sqrt(d.x * d.x + d.z * d.z)) * 180 / Math.PI), (float)(Math.Atan2(d.x, d.z) * 180 / Math.PI), 0);
+		eulerAngles = new Vector3((float)(Math.Atan2(-d.y, new Vector3(d.x, 0, d.z).magnitude) * 180 / Math.PI), (float)(Math.Atan2(d.x, d.z) * 180 / Math.PI), 0);
 	}
 	public Vector3 TransformDirection(Vector3 v) {
 		var e = rotation.eulerAngles;
