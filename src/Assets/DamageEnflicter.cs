@@ -3,9 +3,9 @@ using UnityEngine;
 public class DamageEnflicter : MonoBehaviour {
 	public int damage = 100;
 	
-	public void OnCollisionEnter( object collisionInfo ){
+	public void OnCollisionEnter( Collision collisionInfo ){
 
-		((Collision)collisionInfo).other.SendMessage( "ApplyDamage", damage, SendMessageOptions.DontRequireReceiver );
+		collisionInfo.other.SendMessage( "ApplyDamage", damage, SendMessageOptions.DontRequireReceiver );
 		Destroy( gameObject, 0 );
 	}
 }

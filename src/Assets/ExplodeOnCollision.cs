@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class ExplodeOnCollision : MonoBehaviour {
 public GameObject explosion;
-    public void OnCollisionEnter(object hit)
+    public void OnCollisionEnter(Collision hit)
     {
 	explosion.particleEmitter.emit=true;
-	var explode=((Collision)hit).other;
+	var explode=hit.other;
 	Destroy(gameObject, 0);
 	var X = explode.transform.position.x;
 	var Y = explode.transform.position.y;
