@@ -7,11 +7,8 @@ public GameObject explosion;
 	explosion.particleEmitter.emit=true;
 	var explode=hit.other;
 	Destroy(gameObject, 0);
-	var X = explode.transform.position.x;
-	var Y = explode.transform.position.y;
-	var Z = explode.transform.position.z;
 	explosion.particleEmitter.emit=false;
-	var blast = (GameObject)Instantiate(explosion, new Vector3(X , Y+5, Z), explode.transform.rotation);
+	var blast = (GameObject)Instantiate(explosion, new Vector3(explode.transform.position.x, explode.transform.position.y+5, explode.transform.position.z), explode.transform.rotation);
 	blast.particleEmitter.emit=true;
 	Destroy(blast,3);
     }

@@ -8,7 +8,7 @@ public class MouseTurretFire : MonoBehaviour {
     {
         if (Input.GetMouseButtonDown(0))
             {
-            var bullet = (GameObject)Instantiate(stars, new Vector3(turret.transform.position.x , turret.transform.position.y,                 turret.transform.position.z) , turret.transform.rotation);
+            var bullet = (GameObject)Instantiate(stars, turret.transform.position , turret.transform.rotation);
             bullet.rigidbody.velocity =  turret.transform.TransformDirection (Vector3.forward * 200);
             Destroy(bullet, 2);
             }

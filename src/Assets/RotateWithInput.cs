@@ -20,15 +20,11 @@ transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngl
 }
 if(transform.eulerAngles.z<30)
 {
-float decreased;
-decreased=transform.eulerAngles.z-2;
-transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, decreased);
+transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z-2);
 }
 if(transform.eulerAngles.z<360 && transform.eulerAngles.z>320)
 {
-float increased;
-increased=transform.eulerAngles.z+2;
-transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, increased);
+transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z+2);
 }
 }
 }
